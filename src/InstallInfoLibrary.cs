@@ -509,8 +509,8 @@ namespace Syncfusion.Install.Utils
 
         #region Constructors
         /// <summary>
-        /// The order matters here. GetAllVersions fills the shared key array first, and
-        /// GetCurrentVersion then reuses that array and the static fields it left behind.
+        /// The order matters here. GetCurrentVersion falls back on the static fields that
+        /// GetAllVersions left behind.
         /// </summary>
         static EssentialStudio()
         {
@@ -635,10 +635,8 @@ namespace Syncfusion.Install.Utils
         #region PrivateMethods
         private static Version GetCurrentVersion()
         {
-            // Only the first 80 slots of the shared key array are cleared, and keyIndex starts at
-            // 0. Entries past 80 left by GetAllVersions therefore stay and can be read as keys of
-            // the current version.
-            Array.Clear(key, 0, 80);
+            // The current version gets a key array of its own, filled from index 0.
+            key = new string[key.Length];
             int keyIndex = 0;         
             XmlNodeList nodeList; XmlNodeReader xmlReader;
             XmlDocument doc = new XmlDocument();
@@ -709,8 +707,7 @@ namespace Syncfusion.Install.Utils
 
         private static List<Version> GetAllVersions()
         {
-            // keyIndex is not reset for each version. The keys of all entries pile up in one
-            // array, and more than 1000 keys in total throws IndexOutOfRange.
+            // Each version gets a key array of its own, filled from index 0.
             int keyIndex = 0;            
             XmlNodeList nodeList; XmlNodeReader xmlReader;
             XmlDocument doc = new XmlDocument();
@@ -727,6 +724,8 @@ namespace Syncfusion.Install.Utils
                 {
                     if (xmlChildNode.Name.StartsWith(tagName))
                     {
+                        key = new string[key.Length];
+                        keyIndex = 0;
                         //To get the version number
                         xmlReader = new XmlNodeReader(xmlChildNode);
                         xmlReader.Read();

@@ -119,6 +119,14 @@ namespace InstallInfoLibrary.Tests
         }
 
         [Fact]
+        public void EachVersionHoldsItsOwnKeys()
+        {
+            Assert.Equal(new[] { "K1", "K2", null }, EssentialStudio.CurrentVersion.Key.Take(3));
+            Assert.Equal(new[] { "K1", "K2", null }, EssentialStudio.Versions[0].Key.Take(3));
+            Assert.Equal(new[] { "K3", null }, EssentialStudio.Versions[1].Key.Take(2));
+        }
+
+        [Fact]
         public void MinimalInstall()
         {
             Assert.True(EssentialStudio.IsMinimalInstall());
