@@ -554,6 +554,8 @@ namespace Syncfusion.Install.Utils
             XmlNodeReader xmlReader;
             XmlDocument doc = new XmlDocument();          
             doc = (new XMLParser()).GetXmlFileDocument(); 
+            if (doc == null)
+                return false;
             // This walks every EssentialStudio* entry and keeps InstalledPlatforms only from the
             // entry matching the running assembly version.
             nodeList = doc.SelectNodes("//EssentialStudios");

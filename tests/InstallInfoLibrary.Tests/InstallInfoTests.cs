@@ -151,6 +151,8 @@ namespace InstallInfoLibrary.Tests
         {
             Assert.True(EssentialStudio.IsPlatformInstalled(PlatformsName.WPF));
             Assert.False(EssentialStudio.IsPlatformInstalled(PlatformsName.PHP));
+            XMLParser.FilePath = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml");
+            Assert.False(EssentialStudio.IsPlatformInstalled(PlatformsName.WPF));
         }
 
         [Fact]
