@@ -493,7 +493,7 @@ namespace Syncfusion.Install.Utils
     {
         #region Member Variables
         private static string currentVersion = null;
-        private static string verionsInstalled = null;
+        private static string versionInstalled = null;
         private static string installPaths = null;
         private static string samplePaths = null;
         private static string installPlatforms = null;
@@ -569,12 +569,12 @@ namespace Syncfusion.Install.Utils
                     {
                         xmlReader = new XmlNodeReader(xmlChildNode);
                         xmlReader.Read();
-                        verionsInstalled = xmlReader.GetAttribute(attribName);
+                        versionInstalled = xmlReader.GetAttribute(attribName);
                         xmlReader.Close();
                        
                         // GetAttribute returns null when the Version attribute is missing, and
                         // this Equals call would then throw.
-                        if(verionsInstalled.Equals(currentVersion))
+                        if(versionInstalled.Equals(currentVersion))
                         {
                             foreach (XmlNode childNode in xmlChildNode.ChildNodes)
                             {
@@ -645,7 +645,7 @@ namespace Syncfusion.Install.Utils
             // This is the fallback object built from whatever the static fields hold. It is
             // returned unchanged when the file is missing or no entry matches the running assembly
             // version.
-            Version version = new Version(verionsInstalled, installPaths, samplePaths, key, installPlatforms);
+            Version version = new Version(versionInstalled, installPaths, samplePaths, key, installPlatforms);
             doc = (new XMLParser()).GetXmlFileDocument();
             if (doc == null)
                 return version;
@@ -662,10 +662,10 @@ namespace Syncfusion.Install.Utils
                     {
                         xmlReader = new XmlNodeReader(xmlChildNode);
                         xmlReader.Read();
-                        verionsInstalled = xmlReader.GetAttribute(attribName);
+                        versionInstalled = xmlReader.GetAttribute(attribName);
                         xmlReader.Close();
                         //For matching the current version
-                        if (verionsInstalled.Equals(currentVersion))
+                        if (versionInstalled.Equals(currentVersion))
                         {
                             foreach (XmlNode childNode in xmlChildNode.ChildNodes)
                             {
@@ -699,7 +699,7 @@ namespace Syncfusion.Install.Utils
                                 }
                             }
                             //The current version object.
-                           version = new Version(verionsInstalled, installPaths, samplePaths, key, installPlatforms);
+                           version = new Version(versionInstalled, installPaths, samplePaths, key, installPlatforms);
                         }                        
                     }
                 }
@@ -731,7 +731,7 @@ namespace Syncfusion.Install.Utils
                         //To get the version number
                         xmlReader = new XmlNodeReader(xmlChildNode);
                         xmlReader.Read();
-                        verionsInstalled = xmlReader.GetAttribute(attribName);
+                        versionInstalled = xmlReader.GetAttribute(attribName);
                         xmlReader.Close();
                         //To get the childNodes value
                         foreach (XmlNode childNode in xmlChildNode.ChildNodes)
@@ -770,7 +770,7 @@ namespace Syncfusion.Install.Utils
                         // installPaths, samplePaths and installPlatforms are static and carry
                         // over, so an entry that lacks one of them reuses the value from the
                         // previous entry.
-                        versions.Add(new Version(verionsInstalled, installPaths, samplePaths, key, installPlatforms));
+                        versions.Add(new Version(versionInstalled, installPaths, samplePaths, key, installPlatforms));
                        
                     }
                 }
