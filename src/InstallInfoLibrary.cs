@@ -552,8 +552,7 @@ namespace Syncfusion.Install.Utils
         {
             XmlNodeList nodeList;
             XmlNodeReader xmlReader;
-            XmlDocument doc = new XmlDocument();          
-            doc = (new XMLParser()).GetXmlFileDocument(); 
+            XmlDocument doc = new XMLParser().GetXmlFileDocument();
             if (doc == null)
                 return false;
             // This walks every EssentialStudio* entry and keeps InstalledPlatforms only from the
@@ -641,12 +640,11 @@ namespace Syncfusion.Install.Utils
             key = new string[key.Length];
             int keyIndex = 0;         
             XmlNodeList nodeList; XmlNodeReader xmlReader;
-            XmlDocument doc = new XmlDocument();
             // This is the fallback object built from whatever the static fields hold. It is
             // returned unchanged when the file is missing or no entry matches the running assembly
             // version.
             Version version = new Version(versionInstalled, installPaths, samplePaths, key, installPlatforms);
-            doc = (new XMLParser()).GetXmlFileDocument();
+            XmlDocument doc = new XMLParser().GetXmlFileDocument();
             if (doc == null)
                 return version;
             nodeList = doc.SelectNodes("//EssentialStudios");
@@ -712,9 +710,8 @@ namespace Syncfusion.Install.Utils
             // Each version gets a key array of its own, filled from index 0.
             int keyIndex = 0;            
             XmlNodeList nodeList; XmlNodeReader xmlReader;
-            XmlDocument doc = new XmlDocument();
             List<Version> versions = new List<Version>();
-            doc = (new XMLParser()).GetXmlFileDocument();
+            XmlDocument doc = new XMLParser().GetXmlFileDocument();
 
             if (doc == null)
                 return versions;
