@@ -271,7 +271,7 @@ namespace Syncfusion.Install.Utils
             {
                 // MVC6 is not read from the file; it is treated as present whenever VS2015 is
                 // reported as installed.
-                if (Syncfusion.Install.Utils.IDE.IsVS2015Installed)
+                if (IDE.IsVS2015Installed)
                     return true;
                 else
                     return false;
@@ -536,7 +536,7 @@ namespace Syncfusion.Install.Utils
             string minimalInstall = new XMLParser().XMLParses(tagName, "");
 
             // Only the text "true" in any casing counts as a minimal install.
-            if (minimalInstall.ToLower().ToString().Equals("true"))
+            if (minimalInstall.ToLower().Equals("true"))
                 return true;
             else
                 return false;
@@ -592,9 +592,8 @@ namespace Syncfusion.Install.Utils
             string Platform = GetPlatformName(platform);
             // If no entry matched on the first call, installPlatforms may still be null, and Split
             // would throw.
-            string InstalledPlatforms = installPlatforms;
             //To split Installed Platform Name
-            string[] splitPlatforms = InstalledPlatforms.Split(',');
+            string[] splitPlatforms = installPlatforms.Split(',');
             
             foreach (string installedplatform in splitPlatforms)
             {
